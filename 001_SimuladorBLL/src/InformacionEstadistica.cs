@@ -1,0 +1,127 @@
+using System.Linq;
+using System.Collections.Generic;
+
+using SistemaOperativo;
+
+using Simulador.Model.Indicadores;
+using Simulador.DAL;
+
+namespace Simulador.BLL
+{
+	/// <summary>
+	/// Reads the memory and process-table singletons to build reports and save timing figures.
+	/// </summary>
+	public class InformacionEstadistica
+	{
+		public IList<RegionDeMemoria> ObtenerEstadoMemoria()
+		{
+			return Memoria.GetInstancia().Regiones;
+		}
+
+		public bool MemoriaEsMFT()
+		{
+			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultipleQueues
+				? true
+				: false;
+		}
+
+		public bool MemoriaEsMVT()
+		{
+			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MVT
+				? true
+				: false;
+		}
+
+		public IList<Proceso> ObtenerListadoProcesos()
+		{
+			return TablaDeProcesos.GetInstancia().DevolverListadoProcesos();
+		}
+
+		public IList<Proceso> ObtenerListadoProcesosTerminados()
+		{
+			IList<Proceso> procesos = TablaDeProcesos.GetInstancia().DevolverListadoProcesos();
+
+			// Only finished processes are kept, ordered by their finish timestamp, so the earliest
+			// finisher comes first.
+			return procesos.Where(p => p.PCB.Estado == ProcessControlBlock.EstadosDeProceso.Finalizado)
+							.OrderBy(p => p.PCB.TimestampDeFinalizacion)
+							.ToList();
+		}
+
+		#region Guardar información pertinente
+
+		public void GuardarIndicadoresDeSistema(string pathAlArchivo)
+		{
+			IndicadoresSistema indicadores = new IndicadoresSistema();
+			int _cantidadProcesos = 0;
+			int _stHandlers = 0;
+			int _turnAroundMaximo = int.MinValue;
+			int _turnAroundPromedio;
+			int _tiempoRespuestaTotal;
+			
+			//Tomo la información estadistica de la tabla de procesos
+			IList<Proceso> procesos = TablaDeProcesos.GetInstancia().DevolverListadoProcesos();
+
+			//Cantidad de procesos
+			_cantidadProcesos = procesos.Count;
+			
+			//Tiempo de espera total
+			_stHandlers = procesos.Sum(p => p.TiempoDeEspera);
+		
+			//TurnAround Promedio
+			_turnAroundPromedio = (int) procesos.Average(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
+
+			//TurnAround Máximo
+			_turnAroundMaximo = (int) procesos.Max(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
+
+			_tiempoRespuestaTotal = _turnAroundPromedio;
+			//Jobs Por unidad de Tiempo
+			float trabajosPorSegundo = 1000f * _cantidadProcesos / _turnAroundMaximo;  
+
+			indicadores.TiempoEsperaPromedio = (float) _stHandlers;
+			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal;
+			indicadores.TiempoTurnAroundPromedio = (float) _turnAroundPromedio;
+			indicadores.TrabajosFinalizadosCada1000ut = trabajosPorSegundo;			
+
+			ArchivosDeSalida.GuardarIndicadoresDeSistema(indicadores, pathAlArchivo);
+		}
+		
+		public void GuardarIndicadoresDeProceso(string pathAlArchivo)
+		{
+			//Tomo la información estadistica de la tabla de procesos
+			IList<Proceso> procesos = TablaDeProcesos.GetInstancia().DevolverListadoProcesos();
+
+			IndicadoresProceso data;
+			
+			foreach(Proceso p in procesos)
+			{
+				data = new IndicadoresProceso();
+
+				data.NumeroRegionDirInicio = p.PCB.NumeroRegionODireccionInicio;
+				data.Pid = p.PCB.PID;
+				
+				//Tiempo en la cola de ready
+				data.TiempoEsperaEnColaDeListos = p.TiempoDeEsperaEnColaDeListos;
+				
+				//Tiempo de espera Total
+				data.TiempoEsperaTotal = p.TiempoDeEspera;
+				// All three figures use finish minus start. For example, a process started at 40
+				// and finished at 130 gets 90 for each.
+				data.TiempoRespuesta = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;
+				data.TiempoTotalEnMemoria = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;;
+				data.TiempoTurnAround = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;
+				data.TiempoUsoES = 0;
+				data.TiempoUsoProcesador = 0;
+				
+				//Tiempo en procesador
+				data.TiempoUsoProcesador = p.RangoDeEjecuciones.Sum(rango => rango.TimestampFinalEjecucion - rango.TimestampInicioEjecucion);
+				data.TiempoUsoProcesdorYES = data.TiempoUsoProcesdorYES; 
+				
+				// One record is written per process to the same path, in process-table order.
+				ArchivosDeSalida.GuardarIndicadoresDeProceso(data, pathAlArchivo);
+			}
+		}
+
+		#endregion
+	}
+}
