@@ -88,7 +88,7 @@ namespace Simulador.BLL
 					throw new Exception("Se eligió MVT como técnica de administración de memoria y no hay memoria disponible.");
 			
 			//Memoria MFT con MultipleQueues elegida pero sin espacio disponible
-			if(config.TecnicaDeAdministracionDeMemoria == TecnicasDeAdministracionDeMemoria.MFTMultipleQueues)
+			if(config.TecnicaDeAdministracionDeMemoria == TecnicasDeAdministracionDeMemoria.MFTMultiplesColas)
 			{
 				// A region may be zero, which leaves it unused, but it may not be negative.
 				if(config.CantidadDeMemoriaRegion1 < 0)
@@ -130,11 +130,11 @@ namespace Simulador.BLL
 			}
 			
 			//Las dos formas de trabajo de la memoria deben tener asociado un algoritmo válido para funcionar según lo esperado
-			if((config.TecnicaDeAdministracionDeMemoria == TecnicasDeAdministracionDeMemoria.MFTMultipleQueues) &&
-			   ((config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.Fifo) &&
-			 	(config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.BestFitMFT)))
+			if((config.TecnicaDeAdministracionDeMemoria == TecnicasDeAdministracionDeMemoria.MFTMultiplesColas) &&
+			   ((config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.FCFSNoEstricto) &&
+			 	(config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.PrioridadDeUsuario)))
 			{
-				// MFT with multiple queues accepts only Fifo or BestFitMFT as its long-term
+				// MFT with multiple queues accepts only FCFSNoEstricto or PrioridadDeUsuario as its long-term
 				// algorithm.
 				throw new Exception("Se eligió la técnica de administración de memoria MFT con múltiples colas y un algoritmo de Scheduling de Largo Plazo no compatible.");
 			}

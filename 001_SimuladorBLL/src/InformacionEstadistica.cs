@@ -20,7 +20,7 @@ namespace Simulador.BLL
 
 		public bool MemoriaEsMFT()
 		{
-			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultipleQueues
+			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas
 				? true
 				: false;
 		}
@@ -43,7 +43,7 @@ namespace Simulador.BLL
 
 			// Only finished processes are kept, ordered by their finish timestamp, so the earliest
 			// finisher comes first.
-			return procesos.Where(p => p.PCB.Estado == ProcessControlBlock.EstadosDeProceso.Finalizado)
+			return procesos.Where(p => p.PCB.Estado == ProcessControlBlock.EstadosDeProceso.Terminado)
 							.OrderBy(p => p.PCB.TimestampDeFinalizacion)
 							.ToList();
 		}
@@ -78,7 +78,7 @@ namespace Simulador.BLL
 			//Jobs Por unidad de Tiempo
 			float trabajosPorSegundo = 1000f * _cantidadProcesos / _turnAroundMaximo;  
 
-			indicadores.TiempoEsperaPromedio = (float) _stHandlers;
+			indicadores.TiempoEsperaPromedio = (float) _stHandlers / _cantidadProcesos;
 			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal;
 			indicadores.TiempoTurnAroundPromedio = (float) _turnAroundPromedio;
 			indicadores.TrabajosFinalizadosCada1000ut = trabajosPorSegundo;			
@@ -115,7 +115,7 @@ namespace Simulador.BLL
 				
 				//Tiempo en procesador
 				data.TiempoUsoProcesador = p.RangoDeEjecuciones.Sum(rango => rango.TimestampFinalEjecucion - rango.TimestampInicioEjecucion);
-				data.TiempoUsoProcesdorYES = data.TiempoUsoProcesdorYES; 
+				data.TiempoUsoProcesdorYES = data.TiempoUsoProcesador + data.TiempoUsoES;
 				
 				// One record is written per process to the same path, in process-table order.
 				ArchivosDeSalida.GuardarIndicadoresDeProceso(data, pathAlArchivo);

@@ -39,10 +39,10 @@ namespace Simulador.BLL
 
             switch (evento.TipoDeEvento)
             {
-                case Evento.TiposDeEvento.Arribo:
+                case Evento.TiposDeEvento.ArriboDeProceso:
                     retorno = ArriboDeProceso(evento);
                     break;
-                case Evento.TiposDeEvento.Finalizacion:
+                case Evento.TiposDeEvento.FinalizacionDeProceso:
                     retorno = FinalizacionDeProceso(evento);
                     break;
                 case Evento.TiposDeEvento.ComienzoDeContextSwitch:
@@ -105,12 +105,12 @@ namespace Simulador.BLL
             {
                 eventos.Add(
                     new Evento(
-                        Evento.TiposDeEvento.Arribo, 
-                        Evento.ObtenerID(Evento.TiposDeEvento.Arribo), 
+                        Evento.TiposDeEvento.ArriboDeProceso, 
+                        Evento.ObtenerID(Evento.TiposDeEvento.ArriboDeProceso), 
                         proceso.PCB.Timestamp, proceso.PCB.Usuario, 
                         proceso, 
                         proceso.PCB.Prioridad,
-                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(proceso) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(proceso) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
             }
             foreach (Evento evento in eventos)
             {
@@ -150,6 +150,12 @@ namespace Simulador.BLL
                 // newcomer can happen.
                 if ( (pCP.ObtenerAlgoritmoPlanificacion() != PlanificadorCortoPlazo.AlgoritmosDePlanificacionCortoPlazo.RoundRobin) || (procesador.GetProcesoActual() == null) ) 
                 {
+                    // The running process's use is stamped up to now, so SJF compares the time it
+                    // really has left.
+                    if (procesador.GetProcesoActual() != null)
+                    {
+                        procesador.GetProcesoActual().PCB.TimestampFinUsoProcesador = Reloj.GetInstancia().PasoActual;
+                    }
                     pCP.ElegirNuevoProceso();
                 }
                 evento.Proceso.PCB.TimestampComienzoEsperaEnListos = Reloj.GetInstancia().PasoActual;
@@ -171,7 +177,7 @@ namespace Simulador.BLL
                             procesador.GetProcesoActual() != null ? procesador.GetProcesoActual().PCB.Usuario : null,
                             procesador.GetProcesoActual(),
                             procesador.GetProcesoActual() != null ? procesador.GetProcesoActual().PCB.Prioridad : 0,
-                            Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(procesador.GetProcesoActual()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                            Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(procesador.GetProcesoActual()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
                 }
             }
             return eventosGenerados;
@@ -227,7 +233,7 @@ namespace Simulador.BLL
                     plp.ObtenerProcesoElegido() != null ? plp.ObtenerProcesoElegido().PCB.Usuario : null,
                     plp.ObtenerProcesoElegido(),
                     plp.ObtenerProcesoElegido() != null ? plp.ObtenerProcesoElegido().PCB.Prioridad : 0,
-                    Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(plp.ObtenerProcesoElegido()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));           
+                    Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(plp.ObtenerProcesoElegido()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));           
             
             return eventosGenerados;
         }
@@ -291,18 +297,19 @@ namespace Simulador.BLL
 
                 eventosGenerados.Add(
                     new Evento(
-                        Evento.TiposDeEvento.Finalizacion, 
-                        Evento.ObtenerID(Evento.TiposDeEvento.Finalizacion), 
+                        Evento.TiposDeEvento.FinalizacionDeProceso, 
+                        Evento.ObtenerID(Evento.TiposDeEvento.FinalizacionDeProceso), 
                         Reloj.GetInstancia().PasoActual + procesoActual.PCB.TiempoFaltante,
                         procesoActual.PCB.Usuario, 
                         procesoActual,
                         procesoActual.PCB.Prioridad,
-                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(procesoActual) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(procesoActual) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
 
-                // Under RoundRobin both a Finalizacion and a FinalizacionDeQuantum are scheduled.
-                // Whichever comes first cancels the other: FinalizacionDeQuantum removes the
-                // finalization, and FinalizacionDeProceso removes the quantum events.
-                if (pCP.ObtenerAlgoritmoPlanificacion() == PlanificadorCortoPlazo.AlgoritmosDePlanificacionCortoPlazo.RoundRobin)
+                // Under RoundRobin a FinalizacionDeQuantum is also scheduled when the quantum ends
+                // before the process does. Whichever comes first cancels the other:
+                // FinalizacionDeQuantum removes the finalization, and FinalizacionDeProceso removes
+                // the quantum events.
+                if (pCP.ObtenerAlgoritmoPlanificacion() == PlanificadorCortoPlazo.AlgoritmosDePlanificacionCortoPlazo.RoundRobin && ConfiguracionGeneral.GetInstancia().ValorDelQuantum < procesoActual.PCB.TiempoFaltante)
                 {
                     eventosGenerados.Add(
                         new Evento(
@@ -312,7 +319,7 @@ namespace Simulador.BLL
                             Procesador.GetInstancia().GetProcesoActual().PCB.Usuario,
                             Procesador.GetInstancia().GetProcesoActual(),
                             Procesador.GetInstancia().GetProcesoActual().PCB.Prioridad,
-                            Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(Procesador.GetInstancia().GetProcesoActual()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                            Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(Procesador.GetInstancia().GetProcesoActual()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
                 }   
             }          
             
@@ -371,7 +378,7 @@ namespace Simulador.BLL
             {
                 // The processor is already empty at this point, so the switch carries no outgoing
                 // process. With partitions, its fragmentation is logged as 0.
-                eventosGenerados.Add(new Evento(Evento.TiposDeEvento.ComienzoDeContextSwitch, Evento.ObtenerID(Evento.TiposDeEvento.ComienzoDeContextSwitch), Reloj.GetInstancia().PasoActual, (Usuario)null, (Proceso)null, 0, Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                eventosGenerados.Add(new Evento(Evento.TiposDeEvento.ComienzoDeContextSwitch, Evento.ObtenerID(Evento.TiposDeEvento.ComienzoDeContextSwitch), Reloj.GetInstancia().PasoActual, (Usuario)null, (Proceso)null, 0, Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
             }
            
             return eventosGenerados;
@@ -398,8 +405,10 @@ namespace Simulador.BLL
                 procesoActual.RangoDeEjecuciones.Add(new RangoDeEjecucion(procesoActual.PCB.TimestampComienzoUsoProcesador, procesoActual.PCB.TimestampFinUsoProcesador));
 
                 // The old finalization is removed before the process leaves the processor. A new
-                // one is scheduled when the process runs again.
+                // one is scheduled when the process runs again. The processes that became ready
+                // while it ran join the ready queue before it does.
                 CadenaDeEventos.GetCadenaEventos().QuitarEventoDeFinalizacionDeProceso(procesoActual.PCB.PID);
+                ColaDeListos.GetInstancia().ActualizarColaDeListos();
                 Dispatcher.GetInstancia().SacarProcesoActual();
 
                 procesoActual.PCB.TimestampComienzoEspera = Reloj.GetInstancia().PasoActual;
@@ -417,7 +426,7 @@ namespace Simulador.BLL
                         (Usuario)null,
                         (Proceso)null,
                         0,
-                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Particiones ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                        Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
             }
 
             return eventosGenerados;
@@ -451,7 +460,7 @@ namespace Simulador.BLL
         {
             switch (Simulador.Model.Configuracion.ConfiguracionGeneral.GetInstancia().TecnicaDeAdministracionDeMemoria)
             {
-                case Memoria.TecnicasDeAdministracionDeMemoria.Particiones:
+                case Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas:
 
                     // The seven region sizes are passed in order, from region 1 to region 7.
                     IList<int> capacidadSO = new List<int>();
@@ -463,11 +472,11 @@ namespace Simulador.BLL
                     capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion6);
                     capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion7);
 
-                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.Particiones, capacidadSO);
+                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas, capacidadSO);
                     break;
 
-                case Memoria.TecnicasDeAdministracionDeMemoria.Segmentacion:
-                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.Segmentacion, ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaDisponible);
+                case Memoria.TecnicasDeAdministracionDeMemoria.MVT:
+                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.MVT, ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaDisponible);
                     break;
 
                 default:
@@ -507,10 +516,12 @@ namespace Simulador.BLL
             CadenaDeEventos.GetCadenaEventos().VaciarCadena();
             GenerarPrimerosEventos(ConfiguracionProcesos.GetInstancia());
 
-            // The process table and ready queue are regenerated after the first events are queued.
-            // Arrivals are only handled later, when the events are processed.
+            // The process table and ready queue are regenerated, and the processor emptied, after
+            // the first events are queued. Arrivals are only handled later, when the events are
+            // processed.
             TablaDeProcesos.GenerarInstancia();
             ColaDeListos.GenerarInstancia();
+            Procesador.GetInstancia().QuitarProcesoActual();
         }
 
         /// <summary>

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using Simulador.Model.Configuracion;
 using System.IO;
-using SistemaOperativo.Memoria;
-using SistemaOperativo.PlanificadorLargoPlazo;
-using SistemaOperativo.PlanificadorCortoPlazo;
+using static SistemaOperativo.Memoria;
+using static SistemaOperativo.PlanificadorLargoPlazo;
+using static SistemaOperativo.PlanificadorCortoPlazo;
 namespace Simulador.DAL
 {
     /// <summary>
@@ -16,22 +16,22 @@ namespace Simulador.DAL
     {
         /* Formato del archivo de configuración general
          * Caracter 0:	Algoritmo de scheduling de corto plazo:
-         *                 1= FCFS
-         *                 2 = SJF
-         *                 3 = SRTF
-         *                 4 = Round-Robin
-         *                 5 = Priority
+         *                 1 = FCFS no estricto
+         *                 2 = Prioridades sin desalojo
+         *                 3 = Prioridades con desalojo
+         *                 4 = SJF con desalojo (SRTF)
+         *                 5 = Round-Robin
          * Caracter 3:	Quantum para aquellos algoritmos que lo usen (up to 3 columns)
          * Caracter 8:	Context Switch en UT (up to 2 columns).
          * Caracter 12:	Técnica de administración de memoria:
-         *                 1 = Particiones Fijas
-         *                 2 = Dinámicas
+         *                 1 = MFT con múltiples colas
+         *                 2 = MVT
          * Caracter 15:	Algoritmo de scheduling de largo plazo:
-         *                 1 = FIFO
-         *                 2 = SJF
-         *                 3 = Prioridad de usuarios
-         *                 4 = Prioridad de procesos
-         *                 5 = Trabajos de tiempo real
+         *                 1 = FCFS no estricto (MFT)
+         *                 2 = Prioridad de usuarios (MFT)
+         *                 3 = Best fit (MVT)
+         *                 4 = First fit (MVT)
+         *                 5 = Worst fit (MVT)
          * Caracter 18: Tamaño de la memoria RAM en bytes (up to 6 columns)
          * Caracter 26: Tamaño de memoria de la Región 1
          * Caracter 34: Tamaño de memoria de la Región 2
@@ -109,28 +109,27 @@ namespace Simulador.DAL
                 {
                     case "1":
                         {
-                            // Code 1 is documented as FCFS and maps to the FIFO member.
-                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.FIFO;
+                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.FCFSNoEstricto;
                             break;
                         }
                     case "2":
                         {
-                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.SJF;
+                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.PrioridadesSinDesalojo;
                             break;
                         }
                     case "3":
                         {
-                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.SRTF;
+                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.PrioridadesConDesalojo;
                             break;
                         }
                     case "4":
                         {
-                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.RoundRobin;
+                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.SJFConDesalojo;
                             break;
                         }
                     case "5":
                         {
-                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.Prioridad;
+                            cfgG.AlgoritmoDeSchedulingCortoPlazo = AlgoritmosDePlanificacionCortoPlazo.RoundRobin;
                             break;
                         }
                     default:
@@ -148,12 +147,12 @@ namespace Simulador.DAL
                 {
                     case "1":
                         {
-                            cfgG.TecnicaDeAdministracionDeMemoria = TecnicasDeAdministracionDeMemoria.ParticionesFijas;
+                            cfgG.TecnicaDeAdministracionDeMemoria = TecnicasDeAdministracionDeMemoria.MFTMultiplesColas;
                             break;
                         }
                     case "2":
                         {
-                            cfgG.TecnicaDeAdministracionDeMemoria = TecnicasDeAdministracionDeMemoria.Dinamica;
+                            cfgG.TecnicaDeAdministracionDeMemoria = TecnicasDeAdministracionDeMemoria.MVT;
                             break;
                         }
                     default:
@@ -169,27 +168,27 @@ namespace Simulador.DAL
                 {
                     case "1":
                         {
-                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.FIFO;
+                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.FCFSNoEstricto;
                             break;
                         }
                     case "2":
                         {
-                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.SJF;
+                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.PrioridadDeUsuario;
                             break;
                         }
                     case "3":
                         {
-                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.PrioridadUsuario;
+                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.BestFit;
                             break;
                         }
                     case "4":
                         {
-                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.PrioridadProceso;
+                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.FirstFit;
                             break;
                         }
                     case "5":
                         {
-                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.TiempoReal;
+                            cfgG.AlgoritmoDeSchedulingLargoPlazo = AlgoritmosDeSchedulingLargoPlazo.WorstFit;
                             break;
                         }
                 }

@@ -4,9 +4,9 @@ using System.IO;
 using Simulador.Model.Configuracion;
 using Simulador.Model;
 using Simulador.Model.Indicadores;
-using SistemaOperativo.Memoria;
-using SistemaOperativo.PlanificadorLargoPlazo;
-using SistemaOperativo.PlanificadorCortoPlazo;
+using static SistemaOperativo.Memoria;
+using static SistemaOperativo.PlanificadorLargoPlazo;
+using static SistemaOperativo.PlanificadorCortoPlazo;
 
 namespace Simulador.DAL
 {

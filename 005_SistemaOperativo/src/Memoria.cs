@@ -160,19 +160,20 @@ namespace SistemaOperativo
 
         private void AgregarAColasMFT(Proceso proceso)
         {
-            // Tracks the smallest absolute gap between region size and process size found so far;
-            // the index starts at 0 so the first region is the fallback.
+            // Tracks the smallest gap between region size and process size found so far among
+            // the regions that can hold the process; the index starts at the last region, so the
+            // largest one is the fallback for a process that fits nowhere.
             int targetRegion = int.MaxValue;
-            int targetIndice = 0;
+            int targetIndice = _regiones.Count - 1;
             // Busco la región con menor fragmentación interna posible para el proceso.
             foreach(RegionDeMemoria reg in _regiones)
             {
-                // The absolute value means a region smaller than the process can win. For a
-                // process of 30 with regions of 25 and 40, the 25 region wins with a gap of 5
-                // against 10. Because the comparison is strict, ties keep the earlier region.
-                if (Math.Abs(reg.Tamayo - proceso.PCB.MemoriaUtilizada) < targetRegion)
+                // Only regions at least the process size count. For a process of 30 with regions
+                // of 25 and 40, the 40 region wins. Because the comparison is strict, ties keep
+                // the earlier region.
+                if (reg.Tamayo >= proceso.PCB.MemoriaUtilizada && reg.Tamayo - proceso.PCB.MemoriaUtilizada < targetRegion)
                 {
-                    targetRegion = Math.Abs(reg.Tamayo - proceso.PCB.MemoriaUtilizada);
+                    targetRegion = reg.Tamayo - proceso.PCB.MemoriaUtilizada;
                     targetIndice = _regiones.IndexOf(reg);
                 }
             }
@@ -193,8 +194,8 @@ namespace SistemaOperativo
                 }
             }
 
-            // When no later free region exists, the process waits in the queue of the
-            // closest-sized region.
+            // When no later free region exists, the process waits in the queue of the smallest
+            // region that can hold it.
             if (targetPosterior != -1)
             {
                 _regiones[targetPosterior].ProcesosEnEspera.Add(proceso);

@@ -157,7 +157,8 @@ namespace SistemaOperativo
 
         /// <summary>
         /// Preemptive shortest-remaining-time. Ties keep the earlier queue position, and the
-        /// running process is kept unless it has strictly more time left.
+        /// running process is kept unless it has strictly more time left: its TiempoFaltante less
+        /// the use stamped since it was dispatched.
         /// </summary>
         private Proceso PlanificacionSJFConDesalojo()
         {
@@ -173,7 +174,8 @@ namespace SistemaOperativo
                 }
                 if (Procesador.GetInstancia().GetProcesoActual() != null)
                 {
-                    if (Procesador.GetInstancia().GetProcesoActual().PCB.TiempoFaltante > proceso.PCB.TiempoFaltante)
+                    ProcessControlBlock actual = Procesador.GetInstancia().GetProcesoActual().PCB;
+                    if (actual.TiempoFaltante - (actual.TimestampFinUsoProcesador - actual.TimestampComienzoUsoProcesador) > proceso.PCB.TiempoFaltante)
                     {
                         return proceso;
                     }

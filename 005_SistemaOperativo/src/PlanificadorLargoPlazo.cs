@@ -273,8 +273,7 @@ namespace SistemaOperativo
                 case AlgoritmosDeSchedulingLargoPlazo.FirstFit:
                     foreach (var region in regiones)
                     {
-                        // Strict >, so a region exactly the process size is skipped.
-                        if (region.Tamayo > proceso.PCB.MemoriaUtilizada)
+                        if (region.Tamayo >= proceso.PCB.MemoriaUtilizada)
                         {
                             region.ProcesoAsignado = proceso;
                             TablaDeProcesos.GetInstancia().AgregarProceso(proceso);

@@ -1,7 +1,7 @@
 using SistemaOperativo;
-using SistemaOperativo.Memoria;
-using SistemaOperativo.PlanificadorLargoPlazo;
-using SistemaOperativo.PlanificadorCortoPlazo;
+using static SistemaOperativo.Memoria;
+using static SistemaOperativo.PlanificadorLargoPlazo;
+using static SistemaOperativo.PlanificadorCortoPlazo;
 
 namespace Simulador.Model.Configuracion
 {

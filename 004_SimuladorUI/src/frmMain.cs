@@ -154,7 +154,7 @@ namespace Simulador.UI {
                 int acumulador = 0;
                 int numeroDeRegion = 0;
 
-                hmMapaDeMemoria.RegionesFijas = Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.Fija;
+                hmMapaDeMemoria.RegionesFijas = Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas;
 
                 IList<HistorialMemoria.RegionDeMemoria> regionesHistorial = new List<Simulador.UI.HistorialMemoria.RegionDeMemoria>();
 

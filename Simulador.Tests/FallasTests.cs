@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using SistemaOperativo;
+using Simulador.BLL;
+using Simulador.Model.Configuracion;
+using Xunit;
+
+namespace Simulador.Tests
+{
+    /// <summary>
+    /// Faults seen on runs of the sample users and processes.
+    /// </summary>
+    public class FallasTests
+    {
+        [Fact]
+        public void MFTReiniciadoEnCursoVuelveACorrerYEncolaEnLaMenorRegionQueAlcanza()
+        {
+            const string mft = "1    2   1  1  1       0     100     200     300       0       0       0       0";
+            ProcesadorDeEventos procesador = Simulacion.Recargar(mft);
+            Simulacion.Avanzar(procesador, 5);
+            Assert.Equal(1, Procesador.GetInstancia().GetProcesoActual().PCB.PID);
+
+            Simulacion.Reiniciar(procesador, mft);
+            Simulacion.Avanzar(procesador);
+
+            Assert.All(ConfiguracionProcesos.GetInstancia().ListaDeProcesos, p => Assert.Equal(ProcessControlBlock.EstadosDeProceso.Terminado, p.PCB.Estado));
+            // Process 3 (250) waits for region 2 (300), not region 1 (200), and is loaded there.
+            Assert.Equal(2, Simulacion.Proceso(3).PCB.NumeroRegionODireccionInicio);
+        }
+
+        [Fact]
+        public void RoundRobinEncolaDetrasDeLosListosYTerminaCuandoSeAgotaElTiempo()
+        {
+            Simulacion.Avanzar(Simulacion.Recargar("5    2   1  2  3     500       0       0       0       0       0       0       0"));
+
+            // Process 1 became ready while process 2 ran 1-3, so it runs before 2's second turn,
+            // and its last quantum ends with its time: it finishes at 17, with no empty range.
+            Assert.Equal("1-3 7-8", Simulacion.Rangos(2));
+            Assert.Equal("4-6 9-11 15-17", Simulacion.Rangos(1));
+            Assert.Equal(17, Simulacion.Proceso(1).PCB.TimestampDeFinalizacion);
+            Assert.All(ConfiguracionProcesos.GetInstancia().ListaDeProcesos, p => Assert.DoesNotContain(p.RangoDeEjecuciones, r => r.ObtenerDuracion() == 0));
+        }
+
+        [Fact]
+        public void FirstFitTomaUnaRegionDelTamanoExactoDelProceso()
+        {
+            Simulacion.Avanzar(Simulacion.Recargar("1    2   1  2  4     500       0       0       0       0       0       0       0",
+                "   1   1      0  3      6     300",
+                "   2   2      0  1      3     200"));
+
+            // Process 2 arrives first and takes 0-200; process 1 takes the 300 left.
+            Assert.Equal(200, Simulacion.Proceso(1).PCB.NumeroRegionODireccionInicio);
+        }
+
+        [Fact]
+        public void LosIndicadoresLlevanLaEsperaPromedioYLaCPUMasES()
+        {
+            Simulacion.Avanzar(Simulacion.Recargar(File.ReadAllLines(Simulacion.Ejemplo("config.txt"))[0]));
+            InformacionEstadistica informacion = new InformacionEstadistica();
+            informacion.GuardarIndicadoresDeSistema(Simulacion.Salida("proc-sys.txt"));
+            informacion.GuardarIndicadoresDeProceso(Simulacion.Salida("proc-ind.txt"));
+
+            var procesos = ConfiguracionProcesos.GetInstancia().ListaDeProcesos;
+            string[] sistema = File.ReadAllText(Simulacion.Salida("proc-sys.txt")).Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(((float)procesos.Sum(p => p.TiempoDeEspera) / procesos.Count).ToString("######0"), sistema[1]);
+            foreach (string linea in File.ReadAllLines(Simulacion.Salida("proc-ind.txt")))
+            {
+                string[] columnas = linea.Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
+                // CPU, I/O (none), CPU plus I/O.
+                Assert.Equal(columnas[5], columnas[7]);
+                Assert.NotEqual("0", columnas[7]);
+            }
+        }
+    }
+}
