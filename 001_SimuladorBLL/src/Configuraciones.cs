@@ -134,8 +134,8 @@ namespace Simulador.BLL
 			   ((config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.FCFSNoEstricto) &&
 			 	(config.AlgoritmoDeSchedulingLargoPlazo != AlgoritmosDeSchedulingLargoPlazo.PrioridadDeUsuario)))
 			{
-				// MFT with multiple queues accepts only FCFSNoEstricto or PrioridadDeUsuario as its long-term
-				// algorithm.
+				// MFT with multiple queues accepts only FCFSNoEstricto or PrioridadDeUsuario as its
+				// long-term algorithm.
 				throw new Exception("Se eligió la técnica de administración de memoria MFT con múltiples colas y un algoritmo de Scheduling de Largo Plazo no compatible.");
 			}
 			if((config.TecnicaDeAdministracionDeMemoria == TecnicasDeAdministracionDeMemoria.MVT) &&
