@@ -29,10 +29,12 @@ namespace Simulador.Tests
             informacion.GuardarIndicadoresDeProceso(indicadores);
 
             var procesos = ConfiguracionProcesos.GetInstancia().ListaDeProcesos;
+            string[] lineas = File.ReadAllLines(Simulacion.Ejemplo("procs.txt"));
             foreach (Proceso proceso in procesos)
             {
                 Assert.Equal(ProcessControlBlock.EstadosDeProceso.Terminado, proceso.PCB.Estado);
-                Assert.Equal(File.ReadAllLines(Simulacion.Ejemplo("procs.txt"))[procesos.IndexOf(proceso)].Substring(20, 5).Trim(),
+                // The CPU time column of the process's line.
+                Assert.Equal(lineas[procesos.IndexOf(proceso)].Substring(20, 5).Trim(),
                     proceso.RangoDeEjecuciones.Sum(r => r.ObtenerDuracion()).ToString());
             }
             Assert.Equal(6, informacion.ObtenerListadoProcesosTerminados().Count);

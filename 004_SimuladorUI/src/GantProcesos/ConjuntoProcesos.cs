@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -7,14 +8,17 @@ namespace Simulador.UI.GantProcesos {
 	/// </summary>
 	public class ConjuntoProcesos : IEnumerable<ProcesoEnGant> {
 
-		private IList<KeyValuePair<int, ProcesoEnGant>> _procesos = new List<KeyValuePair<int, ProcesoEnGant>>();
+		private IList<ProcesoEnGant> _procesos = new List<ProcesoEnGant>();
 
 		public int Count {
 			get { return _procesos.Count; }
 		}
 
+		/// <summary>
+		/// Rows are drawn in the order added; the id is not needed for that.
+		/// </summary>
 		public void AgregarProceso(int id, ProcesoEnGant proceso) {
-			_procesos.Add(new KeyValuePair<int, ProcesoEnGant>(id, proceso));
+			_procesos.Add(proceso);
 		}
 
 		public void BorrarProcesos() {
@@ -43,18 +47,14 @@ namespace Simulador.UI.GantProcesos {
 			int ultimo = 0;
 			foreach (ProcesoEnGant proceso in this) {
 				foreach (int inicio in proceso.ObtenerInicioEjeciciones()) {
-					if (inicio + proceso.ObtenerDuracionEjecucion(inicio) > ultimo) {
-						ultimo = inicio + proceso.ObtenerDuracionEjecucion(inicio);
-					}
+					ultimo = Math.Max(ultimo, inicio + proceso.ObtenerDuracionEjecucion(inicio));
 				}
 			}
 			return ultimo;
 		}
 
 		public IEnumerator<ProcesoEnGant> GetEnumerator() {
-			foreach (KeyValuePair<int, ProcesoEnGant> par in _procesos) {
-				yield return par.Value;
-			}
+			return _procesos.GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator() {
