@@ -29,6 +29,33 @@ namespace Simulador.Tests
             Assert.Equal(2, Simulacion.Proceso(3).PCB.NumeroRegionODireccionInicio);
         }
 
+        [Theory]
+        [InlineData("1")]
+        [InlineData("2")]
+        public void MFTNoCargaUnProcesoEnUnaRegionPosteriorMasChica(string largoPlazo)
+        {
+            // Regions 100 and 50 (the zero between them is skipped); round robin with quantum 2.
+            Simulacion.Avanzar(Simulacion.Recargar("5    2   1  1  " + largoPlazo + "       0     100       0      50       0       0       0       0",
+                "   1   1      0  1      2      80",
+                "   2   1      0  1      6      80",
+                "   3   2      1  1      1      40"));
+
+            // Both processes of 80 run in region 0 (100), one after the other: the one waiting is
+            // not loaded into region 1 (50) when process 3 leaves it while the other still runs.
+            Assert.Equal(0, Simulacion.Proceso(1).PCB.NumeroRegionODireccionInicio);
+            Assert.Equal(0, Simulacion.Proceso(2).PCB.NumeroRegionODireccionInicio);
+        }
+
+        [Fact]
+        public void LaColaDeListosSueltaLosProcesosQueDejanLaTabla()
+        {
+            Simulacion.Avanzar(Simulacion.Recargar(File.ReadAllLines(Simulacion.Ejemplo("config.txt"))[0]), 3);
+            Assert.NotEmpty(ColaDeListos.GetInstancia().ObtenerProcesosListos());
+
+            TablaDeProcesos.GetInstancia().VaciarTabla();
+            Assert.Empty(ColaDeListos.GetInstancia().ObtenerProcesosListos());
+        }
+
         [Fact]
         public void RoundRobinEncolaDetrasDeLosListosYTerminaCuandoSeAgotaElTiempo()
         {
@@ -54,7 +81,7 @@ namespace Simulador.Tests
         }
 
         [Fact]
-        public void LosIndicadoresLlevanLaEsperaPromedioYLaCPUMasES()
+        public void LosIndicadoresLlevanLaEsperaYLaRespuestaPromedioYLaCPUMasES()
         {
             Simulacion.Avanzar(Simulacion.Recargar(File.ReadAllLines(Simulacion.Ejemplo("config.txt"))[0]));
             InformacionEstadistica informacion = new InformacionEstadistica();
@@ -64,9 +91,13 @@ namespace Simulador.Tests
             var procesos = ConfiguracionProcesos.GetInstancia().ListaDeProcesos;
             string[] sistema = File.ReadAllText(Simulacion.Salida("proc-sys.txt")).Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(((float)procesos.Sum(p => p.TiempoDeEspera) / procesos.Count).ToString("######0"), sistema[1]);
+            // Response runs from arrival to the first execution.
+            Func<Proceso, int> respuesta = p => p.RangoDeEjecuciones[0].TimestampInicioEjecucion - p.PCB.Timestamp;
+            Assert.Equal(((float)procesos.Sum(respuesta) / procesos.Count).ToString("######0"), sistema[2]);
             foreach (string linea in File.ReadAllLines(Simulacion.Salida("proc-ind.txt")))
             {
                 string[] columnas = linea.Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(respuesta(Simulacion.Proceso(int.Parse(columnas[0]))).ToString(), columnas[4]);
                 // CPU, I/O (none), CPU plus I/O.
                 Assert.Equal(columnas[5], columnas[7]);
                 Assert.NotEqual("0", columnas[7]);

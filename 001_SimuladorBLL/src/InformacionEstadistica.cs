@@ -74,12 +74,13 @@ namespace Simulador.BLL
 			//TurnAround Máximo
 			_turnAroundMaximo = (int) procesos.Max(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
 
-			_tiempoRespuestaTotal = _turnAroundPromedio;
+			//Tiempo de respuesta total, de la llegada a la primera ejecución
+			_tiempoRespuestaTotal = procesos.Sum(p => p.RangoDeEjecuciones[0].TimestampInicioEjecucion - p.PCB.Timestamp);
 			//Jobs Por unidad de Tiempo
 			float trabajosPorSegundo = 1000f * _cantidadProcesos / _turnAroundMaximo;  
 
 			indicadores.TiempoEsperaPromedio = (float) _stHandlers / _cantidadProcesos;
-			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal;
+			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal / _cantidadProcesos;
 			indicadores.TiempoTurnAroundPromedio = (float) _turnAroundPromedio;
 			indicadores.TrabajosFinalizadosCada1000ut = trabajosPorSegundo;			
 
@@ -105,9 +106,10 @@ namespace Simulador.BLL
 				
 				//Tiempo de espera Total
 				data.TiempoEsperaTotal = p.TiempoDeEspera;
-				// All three figures use finish minus start. For example, a process started at 40
-				// and finished at 130 gets 90 for each.
-				data.TiempoRespuesta = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;
+				// Response runs from arrival to the first execution; time in memory and turnaround
+				// use finish minus arrival. For example, a process that arrived at 40, first ran
+				// at 55 and finished at 130 gets 15, 90 and 90.
+				data.TiempoRespuesta = p.RangoDeEjecuciones[0].TimestampInicioEjecucion - (int) p.PCB.Timestamp;
 				data.TiempoTotalEnMemoria = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;;
 				data.TiempoTurnAround = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;
 				data.TiempoUsoES = 0;

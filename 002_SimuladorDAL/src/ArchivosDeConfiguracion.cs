@@ -248,6 +248,14 @@ namespace Simulador.DAL
             {
                 throw new Exception("Ocurrió un error al leer el archivo " + pathAlArchivo, ex);
             }
+            finally
+            {
+                // An empty file throws before the Close above, so the reader is closed here too.
+                if (tr != null)
+                {
+                    tr.Close();
+                }
+            }
 
             ConfiguracionUsuarios cfgU;
             // GenerarInstancia is called on each load. Users are added to that instance's list,
@@ -327,6 +335,14 @@ namespace Simulador.DAL
             catch (Exception ex)
             {
                 throw new Exception("Ocurrió un error al leer el archivo " + pathAlArchivo, ex);
+            }
+            finally
+            {
+                // An empty file throws before the Close above, so the reader is closed here too.
+                if (tr != null)
+                {
+                    tr.Close();
+                }
             }
 
             ConfiguracionProcesos cfgP;

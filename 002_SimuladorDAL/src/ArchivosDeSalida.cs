@@ -82,12 +82,12 @@ namespace Simulador.DAL
             {
                 // The second argument is append. Passing borrarSiExiste true makes the writer
                 // truncate the file; false appends, creating the file if it does not exist.
-                TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste);
-                tw.WriteLine(outStr);
-                tw.Flush();
-                // If WriteLine throws, Close is skipped and the file handle stays open until it is
-                // collected.
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste))
+                {
+                    tw.WriteLine(outStr);
+                    tw.Flush();
+                    tw.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -161,10 +161,12 @@ namespace Simulador.DAL
 
             try
             {
-                TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste);
-                tw.WriteLine(outStr);
-                tw.Flush();
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste))
+                {
+                    tw.WriteLine(outStr);
+                    tw.Flush();
+                    tw.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -280,10 +282,12 @@ namespace Simulador.DAL
 
             try
             {
-                TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste);
-                tw.WriteLine(outStr);
-                tw.Flush();
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(pathAlArchivo, !borrarSiExiste))
+                {
+                    tw.WriteLine(outStr);
+                    tw.Flush();
+                    tw.Close();
+                }
             }
             catch (Exception ex)
             {

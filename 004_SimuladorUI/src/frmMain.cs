@@ -323,6 +323,8 @@ namespace Simulador.UI {
                     this.procesadorDeEventos.PathAlArchivoDeEventos = this._archivoSalidaEventos;
                     this.Reiniciar();
                 } else {
+                    // Pause is disabled below, so a continuous run is stopped here.
+                    this.tmrIntervalos.Enabled = false;
                     this.SettearHabilitacionDeSimulacion(false);
                 }
             } catch (Exception ex) {

@@ -27,10 +27,10 @@ namespace SistemaOperativo
                     _colaDeListos.Add(proc);
                 }
             }
-            foreach (Proceso proc in tablaDeProcesos)
+            // Every queued process is checked, so one that left the table leaves the queue too.
+            foreach (Proceso proc in _colaDeListos.ToList())
             {
-                // The Contains check is always true here, since proc comes from the same list.
-                if (tablaDeProcesos.Contains(proc) && proc.PCB.Estado != ProcessControlBlock.EstadosDeProceso.Listo)
+                if (!tablaDeProcesos.Contains(proc) || proc.PCB.Estado != ProcessControlBlock.EstadosDeProceso.Listo)
                 {
                     _colaDeListos.Remove(proc);
                 }

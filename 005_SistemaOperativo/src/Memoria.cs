@@ -183,10 +183,10 @@ namespace SistemaOperativo
             if (_regiones[targetIndice].ProcesosEnEspera != null)
             {
                 // Only regions after the chosen one are searched, and the first one with no
-                // assigned process is taken whatever its size.
+                // assigned process that can hold it is taken.
                 for (int i = targetIndice + 1; i < _regiones.Count; ++i)
                 {
-                    if (_regiones[i].ProcesoAsignado == null)
+                    if (_regiones[i].ProcesoAsignado == null && _regiones[i].Tamayo >= proceso.PCB.MemoriaUtilizada)
                     {
                         targetPosterior = i;
                         break;

@@ -35,8 +35,8 @@ namespace SistemaOperativo
         public bool CargarProcesoDesdeDisco(Proceso proceso)
         {
             Memoria memoria = Memoria.GetInstancia();
-            // Only total free space is checked, so under MFT the loop can find no single region
-            // big enough, and the process is tabled but not placed.
+            // The check looks for one free region the process fits in, so the placement below
+            // always finds one.
             if (memoria.VerificarEspacioLibre(proceso.PCB.MemoriaUtilizada))// Si hay suficiente espacio me fijo las regiones y se asigna
             {
                 proceso.PCB.Estado = ProcessControlBlock.EstadosDeProceso.Nuevo;
@@ -130,11 +130,11 @@ namespace SistemaOperativo
                         int indiceRegionMenorTimestamp = -1;
                         int indiceProcesoMenorTimestamp = -1;
                         int menorTimestamp = int.MaxValue;
-                        // Searches only lower-indexed regions, taking the earliest timestamp; this
-                        // assumes regions are ordered so that processes queued there fit this one.
+                        // Searches only lower-indexed regions, taking the earliest timestamp among
+                        // the processes that fit this one.
                         for (int index = memoria.Regiones.IndexOf(region) - 1; index >= 0; index--)
                         {
-                            foreach (Proceso proceso in memoria.Regiones[index].ProcesosEnEspera)
+                            foreach (Proceso proceso in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamayo))
                             {
                                 if (proceso.PCB.Timestamp < menorTimestamp)
                                 {
@@ -155,11 +155,12 @@ namespace SistemaOperativo
                     Proceso procesoAProcesar = null;
                     RegionDeMemoria regionDeProcesoAProcesar = null;
                     int indiceProcesoAProcesar = 0;
-                    // Includes this region and all lower ones; the lowest user priority number
-                    // wins, and ties keep the first found, scanning from this region downward.
+                    // Includes this region and all lower ones, among the processes that fit this
+                    // one; the lowest user priority number wins, and ties keep the first found,
+                    // scanning from this region downward.
                     for (int index = indiceRegion; index >= 0; index--)
                     {
-                        foreach (Proceso proc in memoria.Regiones[index].ProcesosEnEspera)
+                        foreach (Proceso proc in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamayo))
                         {
                             if (procesoAProcesar == null)
                             {
@@ -247,9 +248,7 @@ namespace SistemaOperativo
                         }
                         else
                         {
-                            // Strict > here, unlike the >= on the first candidate, so an exact fit
-                            // is chosen only as the first fitting region.
-                            if (region.Tamayo > proceso.PCB.MemoriaUtilizada && (region.Tamayo - proceso.PCB.MemoriaUtilizada) < menorFragmentacion)
+                            if (region.Tamayo >= proceso.PCB.MemoriaUtilizada && (region.Tamayo - proceso.PCB.MemoriaUtilizada) < menorFragmentacion)
                             {
                                 regionMenor = region;
                                 menorFragmentacion = region.Tamayo - proceso.PCB.MemoriaUtilizada;

@@ -44,6 +44,11 @@ namespace Simulador.UI.GantProcesos {
 			if( disposing && components != null ) {
 				components.Dispose();
 			}
+			if( disposing ) {
+				_fuenteEtiquetasEjes.Dispose();
+				_fuenteEtiquetasProcesos.Dispose();
+				_fuenteEtiquetasTiempos.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
@@ -295,7 +300,7 @@ namespace Simulador.UI.GantProcesos {
 			if( _conjuntoDeProcesos.Count > 0 ) {
 				// Calcular el alto del cuadrado mínimo que puede enmarcar cada Proceso
 				float altoCadaCuadroEnY =
-					(this.Height - _margenArriba - _margenAbajo) // Faja de dibujo disponible en Y
+					(float)(this.Height - _margenArriba - _margenAbajo) // Faja de dibujo disponible en Y
 					/ (_conjuntoDeProcesos.Count * 2 + 1); // Tantos srpacios en blanco usamos por Proceso
 				// Colocarnos en el punto del primero idp=0
 				float y0EnY = _margenArriba;

@@ -32,6 +32,9 @@ namespace Simulador.UI.HistorialMemoria {
 			if( disposing && components != null ) {
 				components.Dispose();
 			}
+			if( disposing ) {
+				_fuenteEtiquetas.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
