@@ -241,8 +241,6 @@ namespace Simulador.DAL
                     lineas.Add(line);
                     line = tr.ReadLine(); //Leo la linea entera, uso variable temporal
                 }
-
-                tr.Close();
             }
             catch (Exception ex)
             {
@@ -250,7 +248,7 @@ namespace Simulador.DAL
             }
             finally
             {
-                // An empty file throws before the Close above, so the reader is closed here too.
+                // The reader is closed here whether the read ends or throws, as on an empty file.
                 if (tr != null)
                 {
                     tr.Close();
@@ -329,8 +327,6 @@ namespace Simulador.DAL
                     lineas.Add(line);
                     line = tr.ReadLine(); //Leo la linea entera, uso variable temporal
                 }
-
-                tr.Close();
             }
             catch (Exception ex)
             {
@@ -338,7 +334,7 @@ namespace Simulador.DAL
             }
             finally
             {
-                // An empty file throws before the Close above, so the reader is closed here too.
+                // The reader is closed here whether the read ends or throws, as on an empty file.
                 if (tr != null)
                 {
                     tr.Close();

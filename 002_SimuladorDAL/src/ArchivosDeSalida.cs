@@ -86,7 +86,6 @@ namespace Simulador.DAL
                 {
                     tw.WriteLine(outStr);
                     tw.Flush();
-                    tw.Close();
                 }
             }
             catch (Exception ex)
@@ -165,7 +164,6 @@ namespace Simulador.DAL
                 {
                     tw.WriteLine(outStr);
                     tw.Flush();
-                    tw.Close();
                 }
             }
             catch (Exception ex)
@@ -286,7 +284,6 @@ namespace Simulador.DAL
                 {
                     tw.WriteLine(outStr);
                     tw.Flush();
-                    tw.Close();
                 }
             }
             catch (Exception ex)
