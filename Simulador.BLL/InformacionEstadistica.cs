@@ -54,7 +54,7 @@ namespace Simulador.BLL
 		{
 			IndicadoresSistema indicadores = new IndicadoresSistema();
 			int _cantidadProcesos = 0;
-			int _stHandlers = 0;
+			int _tiempoEsperaTotal = 0;
 			int _turnAroundMaximo = int.MinValue;
 			int _turnAroundPromedio;
 			int _tiempoRespuestaTotal;
@@ -66,7 +66,7 @@ namespace Simulador.BLL
 			_cantidadProcesos = procesos.Count;
 			
 			//Tiempo de espera total
-			_stHandlers = procesos.Sum(p => p.TiempoDeEspera);
+			_tiempoEsperaTotal = procesos.Sum(p => p.TiempoDeEspera);
 		
 			//TurnAround Promedio
 			_turnAroundPromedio = (int) procesos.Average(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
@@ -77,12 +77,12 @@ namespace Simulador.BLL
 			//Tiempo de respuesta total, de la llegada a la primera ejecución
 			_tiempoRespuestaTotal = procesos.Sum(p => p.RangoDeEjecuciones[0].TimestampInicioEjecucion - p.PCB.Timestamp);
 			//Jobs Por unidad de Tiempo
-			float trabajosPorSegundo = 1000f * _cantidadProcesos / _turnAroundMaximo;  
+			float trabajosCada1000ut = 1000f * _cantidadProcesos / _turnAroundMaximo;  
 
-			indicadores.TiempoEsperaPromedio = (float) _stHandlers / _cantidadProcesos;
+			indicadores.TiempoEsperaPromedio = (float) _tiempoEsperaTotal / _cantidadProcesos;
 			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal / _cantidadProcesos;
 			indicadores.TiempoTurnAroundPromedio = (float) _turnAroundPromedio;
-			indicadores.TrabajosFinalizadosCada1000ut = trabajosPorSegundo;			
+			indicadores.TrabajosFinalizadosCada1000ut = trabajosCada1000ut;			
 
 			ArchivosDeSalida.GuardarIndicadoresDeSistema(indicadores, pathAlArchivo);
 		}
@@ -117,7 +117,7 @@ namespace Simulador.BLL
 				
 				//Tiempo en procesador
 				data.TiempoUsoProcesador = p.RangoDeEjecuciones.Sum(rango => rango.TimestampFinalEjecucion - rango.TimestampInicioEjecucion);
-				data.TiempoUsoProcesdorYES = data.TiempoUsoProcesador + data.TiempoUsoES;
+				data.TiempoUsoProcesadorYES = data.TiempoUsoProcesador + data.TiempoUsoES;
 				
 				// One record is written per process to the same path, in process-table order.
 				ArchivosDeSalida.GuardarIndicadoresDeProceso(data, pathAlArchivo);

@@ -194,7 +194,7 @@ namespace Simulador.BLL
 
             Procesador procesador = Procesador.GetInstancia();
             Proceso procesoActual = procesador.GetProcesoActual();
-            PlanificadorCortoPlazo plp = PlanificadorCortoPlazo.GetInstancia();            
+            PlanificadorCortoPlazo pCP = PlanificadorCortoPlazo.GetInstancia();            
 
             if (procesoActual != null)
             {
@@ -223,17 +223,17 @@ namespace Simulador.BLL
             }
             // The elected process can be null. In that case FinalizacionDeContextSwitch does
             // nothing and the processor stays idle.
-            Dispatcher.GetInstancia().SettearProcesoElegido(plp.ObtenerProcesoElegido());
+            Dispatcher.GetInstancia().SettearProcesoElegido(pCP.ObtenerProcesoElegido());
 
             eventosGenerados.Add(
                 new Evento(
                     Evento.TiposDeEvento.FinalizacionDeContextSwitch,
                     Evento.ObtenerID(Evento.TiposDeEvento.FinalizacionDeContextSwitch),
                     Reloj.GetInstancia().PasoActual + ConfiguracionGeneral.GetInstancia().TiempoDeContextSwitching,
-                    plp.ObtenerProcesoElegido() != null ? plp.ObtenerProcesoElegido().PCB.Usuario : null,
-                    plp.ObtenerProcesoElegido(),
-                    plp.ObtenerProcesoElegido() != null ? plp.ObtenerProcesoElegido().PCB.Prioridad : 0,
-                    Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(plp.ObtenerProcesoElegido()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));           
+                    pCP.ObtenerProcesoElegido() != null ? pCP.ObtenerProcesoElegido().PCB.Usuario : null,
+                    pCP.ObtenerProcesoElegido(),
+                    pCP.ObtenerProcesoElegido() != null ? pCP.ObtenerProcesoElegido().PCB.Prioridad : 0,
+                    Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? Memoria.GetInstancia().ObtenerFragmentacionInternaDeProceso(pCP.ObtenerProcesoElegido()) : Memoria.GetInstancia().ObtenerFragmentacionExterna()));           
             
             return eventosGenerados;
         }
@@ -463,16 +463,16 @@ namespace Simulador.BLL
                 case Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas:
 
                     // The seven region sizes are passed in order, from region 1 to region 7.
-                    IList<int> capacidadSO = new List<int>();
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion1);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion2);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion3);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion4);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion5);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion6);
-                    capacidadSO.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion7);
+                    IList<int> tamanyoRegiones = new List<int>();
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion1);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion2);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion3);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion4);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion5);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion6);
+                    tamanyoRegiones.Add(ConfiguracionGeneral.GetInstancia().CantidadDeMemoriaRegion7);
 
-                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas, capacidadSO);
+                    Memoria.GenerarInstancia(Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas, tamanyoRegiones);
                     break;
 
                 case Memoria.TecnicasDeAdministracionDeMemoria.MVT:

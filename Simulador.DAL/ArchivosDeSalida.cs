@@ -126,7 +126,7 @@ namespace Simulador.DAL
             String outStr = null;
             try
             {
-                String tPid, tTurnAround, tEspera, tEsperaColaDeListos, tRespuesta, tUsoProcesador, tUsoES, tUsoProcesdorYES, tMemoria, tRegionDeInicio;
+                String tPid, tTurnAround, tEspera, tEsperaColaDeListos, tRespuesta, tUsoProcesador, tUsoES, tUsoProcesadorYES, tMemoria, tRegionDeInicio;
                 // Each line is 4+9×(3+6), which is 85 characters. The metrics are written in this
                 // order: turnaround, ready-queue wait, total wait, response, CPU, I/O, CPU plus
                 // I/O, time in memory, start region.
@@ -137,7 +137,7 @@ namespace Simulador.DAL
                 tRespuesta = indicadores.TiempoRespuesta.ToString("#####0");
                 tUsoProcesador = indicadores.TiempoUsoProcesador.ToString("#####0");
                 tUsoES = indicadores.TiempoUsoES.ToString("#####0");
-                tUsoProcesdorYES = indicadores.TiempoUsoProcesdorYES.ToString("#####0");
+                tUsoProcesadorYES = indicadores.TiempoUsoProcesadorYES.ToString("#####0");
                 tMemoria = indicadores.TiempoTotalEnMemoria.ToString("#####0");
                 tRegionDeInicio = indicadores.NumeroRegionDirInicio.ToString("#####0");
                 tPid = tPid.PadLeft(4);
@@ -147,10 +147,10 @@ namespace Simulador.DAL
                 tRespuesta = tRespuesta.PadLeft(6);
                 tUsoProcesador = tUsoProcesador.PadLeft(6);
                 tUsoES = tUsoES.PadLeft(6);
-                tUsoProcesdorYES = tUsoProcesdorYES.PadLeft(6);
+                tUsoProcesadorYES = tUsoProcesadorYES.PadLeft(6);
                 tMemoria = tMemoria.PadLeft(6);
                 tRegionDeInicio = tRegionDeInicio.PadLeft(6);
-                outStr = tPid + new String(' ', 3) + tTurnAround + new String(' ', 3) + tEsperaColaDeListos + new String(' ', 3) + tEspera + new String(' ', 3) + tRespuesta + new String(' ', 3) + tUsoProcesador + new String(' ', 3) + tUsoES + new String(' ', 3) + tUsoProcesdorYES + new String(' ', 3) + tMemoria + new String(' ', 3) + tRegionDeInicio;
+                outStr = tPid + new String(' ', 3) + tTurnAround + new String(' ', 3) + tEsperaColaDeListos + new String(' ', 3) + tEspera + new String(' ', 3) + tRespuesta + new String(' ', 3) + tUsoProcesador + new String(' ', 3) + tUsoES + new String(' ', 3) + tUsoProcesadorYES + new String(' ', 3) + tMemoria + new String(' ', 3) + tRegionDeInicio;
             }
             catch (Exception ex)
             {

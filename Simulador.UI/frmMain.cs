@@ -162,7 +162,7 @@ namespace Simulador.UI {
                     HistorialMemoria.RegionDeMemoria regionHistorial = new HistorialMemoria.RegionDeMemoria();
 
                     regionHistorial.ComienzoRegion = acumulador;
-                    acumulador += region.Tamayo;
+                    acumulador += region.Tamanyo;
                     regionHistorial.FinRegion = acumulador;
                     // A free region shows an empty name.
                     regionHistorial.NombreProcesoActual = region.ProcesoAsignado != null ? region.ProcesoAsignado.PCB.PID.ToString() : "";

@@ -52,13 +52,13 @@ namespace SistemaOperativo
         /// <summary>
         /// Recibe un proceso y si está en listos lo devuelve.
         /// </summary>
-        /// <param name="pid">Proceso que se desea buscar en listos.</param>
+        /// <param name="procesoBuscado">Proceso que se desea buscar en listos.</param>
         /// <returns>El proceso.</returns>
-        public new Proceso ObtenerProceso(Proceso pid)
+        public new Proceso ObtenerProceso(Proceso procesoBuscado)
         {
             foreach (Proceso proceso in _colaDeListos)
             {
-                if (proceso == pid)
+                if (proceso == procesoBuscado)
                     return proceso;
             }
             return null;

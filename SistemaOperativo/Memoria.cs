@@ -68,7 +68,7 @@ namespace SistemaOperativo
             {
                 // Any free region of sufficient size counts. Contiguity with other free regions is
                 // not considered.
-                if (reg.ProcesoAsignado == null && reg.Tamayo >= espacioLibre)
+                if (reg.ProcesoAsignado == null && reg.Tamanyo >= espacioLibre)
                 {
                     return true;
                 }
@@ -80,7 +80,7 @@ namespace SistemaOperativo
         {
             foreach(RegionDeMemoria reg in _regiones)
             {
-                if (reg.ProcesoAsignado == null && reg.Tamayo >= espacioLibre)
+                if (reg.ProcesoAsignado == null && reg.Tamanyo >= espacioLibre)
                 {
                     return true;
                 }
@@ -163,7 +163,7 @@ namespace SistemaOperativo
             // Tracks the smallest gap between region size and process size found so far among
             // the regions that can hold the process; the index starts at the last region, so the
             // largest one is the fallback for a process that fits nowhere.
-            int targetRegion = int.MaxValue;
+            int menorFragmentacion = int.MaxValue;
             int targetIndice = _regiones.Count - 1;
             // Busco la región con menor fragmentación interna posible para el proceso.
             foreach(RegionDeMemoria reg in _regiones)
@@ -171,13 +171,13 @@ namespace SistemaOperativo
                 // Only regions at least the process size count. For a process of 30 with regions
                 // of 25 and 40, the 40 region wins. Because the comparison is strict, ties keep
                 // the earlier region.
-                if (reg.Tamayo >= proceso.PCB.MemoriaUtilizada && reg.Tamayo - proceso.PCB.MemoriaUtilizada < targetRegion)
+                if (reg.Tamanyo >= proceso.PCB.MemoriaUtilizada && reg.Tamanyo - proceso.PCB.MemoriaUtilizada < menorFragmentacion)
                 {
-                    targetRegion = reg.Tamayo - proceso.PCB.MemoriaUtilizada;
+                    menorFragmentacion = reg.Tamanyo - proceso.PCB.MemoriaUtilizada;
                     targetIndice = _regiones.IndexOf(reg);
                 }
             }
-            // Trato de encontrar una región inmediatamente posterior a targetRegion que esté libre. Si lo hago, pongo allí al proceso directamente.
+            // Trato de encontrar una región inmediatamente posterior a targetIndice que esté libre. Si lo hago, pongo allí al proceso directamente.
             // En caso contrario lo pongo en la cola de targetIndice que es donde estaba el más conveniente.
             int targetPosterior = -1;
             if (_regiones[targetIndice].ProcesosEnEspera != null)
@@ -186,7 +186,7 @@ namespace SistemaOperativo
                 // assigned process that can hold it is taken.
                 for (int i = targetIndice + 1; i < _regiones.Count; ++i)
                 {
-                    if (_regiones[i].ProcesoAsignado == null && _regiones[i].Tamayo >= proceso.PCB.MemoriaUtilizada)
+                    if (_regiones[i].ProcesoAsignado == null && _regiones[i].Tamanyo >= proceso.PCB.MemoriaUtilizada)
                     {
                         targetPosterior = i;
                         break;
@@ -223,7 +223,7 @@ namespace SistemaOperativo
                 {
                     if (reg.ProcesoAsignado == null)
                     {
-                        total += reg.Tamayo;
+                        total += reg.Tamanyo;
                     }
                 }
                 return total;
@@ -238,12 +238,12 @@ namespace SistemaOperativo
             {
                 if (_regiones[i].ProcesoAsignado != null)
                 {
-                    if (_regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada < _regiones[i].Tamayo)
+                    if (_regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada < _regiones[i].Tamanyo)
                     {
                         // A region of 100 holding a process that uses 60 becomes 60, followed by a
                         // new free region of 40. Total memory stays the same.
-                        int sobra = _regiones[i].Tamayo - _regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada;
-                        _regiones[i].Tamayo = _regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada;
+                        int sobra = _regiones[i].Tamanyo - _regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada;
+                        _regiones[i].Tamanyo = _regiones[i].ProcesoAsignado.PCB.MemoriaUtilizada;
                         _regiones.Insert(i + 1, new RegionDeMemoria(sobra));
                     }
                 }
@@ -262,7 +262,7 @@ namespace SistemaOperativo
                 {
                     if (_regiones[i + 1].ProcesoAsignado == null)
                     {
-                        _regiones[i].Tamayo += _regiones[i + 1].Tamayo;
+                        _regiones[i].Tamanyo += _regiones[i + 1].Tamanyo;
                         _regiones.RemoveAt(i + 1);
                     }
                     else
@@ -296,7 +296,7 @@ namespace SistemaOperativo
                 }
                 else
                 {
-                    target += _regiones[i].Tamayo;
+                    target += _regiones[i].Tamanyo;
                 }
             }
             // If the process is not in any region, the result is the region count in MFT or the

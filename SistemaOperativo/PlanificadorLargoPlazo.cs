@@ -46,7 +46,7 @@ namespace SistemaOperativo
                     case Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas:
                         foreach (RegionDeMemoria region in memoria.Regiones)
                         {
-                            if (region.ProcesoAsignado == null && region.Tamayo >= proceso.PCB.MemoriaUtilizada)
+                            if (region.ProcesoAsignado == null && region.Tamanyo >= proceso.PCB.MemoriaUtilizada)
                             {
                                 region.ProcesoAsignado = proceso; // asigno el proceso y salgo del ciclo
                                 break;
@@ -134,7 +134,7 @@ namespace SistemaOperativo
                         // the processes that fit this one.
                         for (int index = memoria.Regiones.IndexOf(region) - 1; index >= 0; index--)
                         {
-                            foreach (Proceso proceso in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamayo))
+                            foreach (Proceso proceso in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamanyo))
                             {
                                 if (proceso.PCB.Timestamp < menorTimestamp)
                                 {
@@ -160,7 +160,7 @@ namespace SistemaOperativo
                     // scanning from this region downward.
                     for (int index = indiceRegion; index >= 0; index--)
                     {
-                        foreach (Proceso proc in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamayo))
+                        foreach (Proceso proc in memoria.Regiones[index].ProcesosEnEspera.Where(p => p.PCB.MemoriaUtilizada <= region.Tamanyo))
                         {
                             if (procesoAProcesar == null)
                             {
@@ -241,17 +241,17 @@ namespace SistemaOperativo
                     RegionDeMemoria regionMenor = null;
                     foreach (var region in regiones)
                     {
-                        if (regionMenor == null && region.Tamayo >= proceso.PCB.MemoriaUtilizada)
+                        if (regionMenor == null && region.Tamanyo >= proceso.PCB.MemoriaUtilizada)
                         {
                             regionMenor = region;
-                            menorFragmentacion = region.Tamayo - proceso.PCB.MemoriaUtilizada;
+                            menorFragmentacion = region.Tamanyo - proceso.PCB.MemoriaUtilizada;
                         }
                         else
                         {
-                            if (region.Tamayo >= proceso.PCB.MemoriaUtilizada && (region.Tamayo - proceso.PCB.MemoriaUtilizada) < menorFragmentacion)
+                            if (region.Tamanyo >= proceso.PCB.MemoriaUtilizada && (region.Tamanyo - proceso.PCB.MemoriaUtilizada) < menorFragmentacion)
                             {
                                 regionMenor = region;
-                                menorFragmentacion = region.Tamayo - proceso.PCB.MemoriaUtilizada;
+                                menorFragmentacion = region.Tamanyo - proceso.PCB.MemoriaUtilizada;
                             }
                         }
                     }
@@ -272,7 +272,7 @@ namespace SistemaOperativo
                 case AlgoritmosDeSchedulingLargoPlazo.FirstFit:
                     foreach (var region in regiones)
                     {
-                        if (region.Tamayo >= proceso.PCB.MemoriaUtilizada)
+                        if (region.Tamanyo >= proceso.PCB.MemoriaUtilizada)
                         {
                             region.ProcesoAsignado = proceso;
                             TablaDeProcesos.GetInstancia().AgregarProceso(proceso);
@@ -287,17 +287,17 @@ namespace SistemaOperativo
                     RegionDeMemoria regionMayor = null;
                     foreach (var region in regiones)
                     {
-                        if (regionMayor == null && region.Tamayo >= proceso.PCB.MemoriaUtilizada)
+                        if (regionMayor == null && region.Tamanyo >= proceso.PCB.MemoriaUtilizada)
                         {
                             regionMayor = region;
-                            mayorFragmentacion = region.Tamayo - proceso.PCB.MemoriaUtilizada;
+                            mayorFragmentacion = region.Tamanyo - proceso.PCB.MemoriaUtilizada;
                         }
                         else
                         {
-                            if (region.Tamayo > proceso.PCB.MemoriaUtilizada && (region.Tamayo - proceso.PCB.MemoriaUtilizada) > mayorFragmentacion)
+                            if (region.Tamanyo > proceso.PCB.MemoriaUtilizada && (region.Tamanyo - proceso.PCB.MemoriaUtilizada) > mayorFragmentacion)
                             {
                                 regionMayor = region;
-                                mayorFragmentacion = region.Tamayo - proceso.PCB.MemoriaUtilizada;
+                                mayorFragmentacion = region.Tamanyo - proceso.PCB.MemoriaUtilizada;
                             }
                         }
                     }

@@ -8,19 +8,19 @@ namespace SistemaOperativo
     /// </summary>
     public class RegionDeMemoria
     {
-        private int _tamayo;
+        private int _tamanyo;
         private Proceso _procesoAsignado;
         private IList<Proceso> _procesosEnEspera = new List<Proceso>();
 
-        public int Tamayo
+        public int Tamanyo
         {
-            get { return _tamayo; }
-            set { _tamayo = value; }
+            get { return _tamanyo; }
+            set { _tamanyo = value; }
         }
 
         public RegionDeMemoria(int tamanyo)
         {
-            _tamayo = tamanyo;
+            _tamanyo = tamanyo;
         }
 
         public Proceso ProcesoAsignado
@@ -43,10 +43,10 @@ namespace SistemaOperativo
         {
             if (_procesoAsignado != null)
             {
-                return _tamayo - _procesoAsignado.PCB.MemoriaUtilizada;
+                return _tamanyo - _procesoAsignado.PCB.MemoriaUtilizada;
 
             }
-            return _tamayo;
+            return _tamanyo;
         }
 
     }

@@ -29,13 +29,13 @@ namespace SistemaOperativo
         /// <summary>
         /// Recibe un proceso y si existe en la tabla de procesos lo devuelve.
         /// </summary>
-        /// <param name="pid">Proceso que se desea buscar en la tabla.</param>
+        /// <param name="procesoBuscado">Proceso que se desea buscar en la tabla.</param>
         /// <returns>El proceso.</returns>
-        public Proceso ObtenerProceso(Proceso pid)
+        public Proceso ObtenerProceso(Proceso procesoBuscado)
         {
             foreach (Proceso proceso in _listadoDeProcesos)
             {
-                if (proceso == pid)
+                if (proceso == procesoBuscado)
                 {
                     return proceso;
                 }

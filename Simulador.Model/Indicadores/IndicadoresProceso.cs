@@ -23,10 +23,7 @@ namespace Simulador.Model.Indicadores
         int _tiempoRespuesta;
         int _tiempoUsoProcesador;
         int _tiempoUsoES;
-        /// <summary>
-        /// The name is kept as it stands because it is part of the public API.
-        /// </summary>
-        int _tiempoUsoProcesdorYES;
+        int _tiempoUsoProcesadorYES;
         int _tiempoTotalEnMemoria;
         /// <summary>
         /// Stores the number of a memory region, which is not a memory address.
@@ -82,10 +79,10 @@ namespace Simulador.Model.Indicadores
             set { _tiempoUsoES = value; }
         }
 
-        public int TiempoUsoProcesdorYES
+        public int TiempoUsoProcesadorYES
         {
-            get { return _tiempoUsoProcesdorYES; }
-            set { _tiempoUsoProcesdorYES = value; }
+            get { return _tiempoUsoProcesadorYES; }
+            set { _tiempoUsoProcesadorYES = value; }
         }
 
         public int TiempoTotalEnMemoria

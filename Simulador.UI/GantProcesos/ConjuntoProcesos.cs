@@ -31,7 +31,7 @@ namespace Simulador.UI.GantProcesos {
 		public int ObtenerPrimerMomentoDeEjecucion() {
 			int primero = int.MaxValue;
 			foreach (ProcesoEnGant proceso in this) {
-				foreach (int inicio in proceso.ObtenerInicioEjeciciones()) {
+				foreach (int inicio in proceso.ObtenerInicioEjecuciones()) {
 					if (inicio < primero) {
 						primero = inicio;
 					}
@@ -46,7 +46,7 @@ namespace Simulador.UI.GantProcesos {
 		public int ObtenerUltimoMomentoDeEjecucion() {
 			int ultimo = 0;
 			foreach (ProcesoEnGant proceso in this) {
-				foreach (int inicio in proceso.ObtenerInicioEjeciciones()) {
+				foreach (int inicio in proceso.ObtenerInicioEjecuciones()) {
 					ultimo = Math.Max(ultimo, inicio + proceso.ObtenerDuracionEjecucion(inicio));
 				}
 			}

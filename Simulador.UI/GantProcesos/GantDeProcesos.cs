@@ -327,7 +327,7 @@ namespace Simulador.UI.GantProcesos {
 						);
 						// Every execution of the process is drawn on the same row, offset
 						// horizontally by its start relative to the earliest moment.
-						foreach( int micro in proceso.ObtenerInicioEjeciciones() ) {
+						foreach( int micro in proceso.ObtenerInicioEjecuciones() ) {
 							// Dibujar un cuadro para indicar que estuvo en ejecucion en esos 'n' micros
 							int desdeMicroProceso = (int) (micro - microInicial);
 							int duracionEjec = proceso.ObtenerDuracionEjecucion(micro);

@@ -26,7 +26,7 @@ namespace Simulador.UI.GantProcesos {
 			_ejecuciones[inicio] = duracion;
 		}
 
-		public ICollection<int> ObtenerInicioEjeciciones() {
+		public ICollection<int> ObtenerInicioEjecuciones() {
 			return _ejecuciones.Keys;
 		}
 
