@@ -20,16 +20,12 @@ namespace Simulador.BLL
 
 		public bool MemoriaEsMFT()
 		{
-			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas
-				? true
-				: false;
+			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas;
 		}
 
 		public bool MemoriaEsMVT()
 		{
-			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MVT
-				? true
-				: false;
+			return Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MVT;
 		}
 
 		public IList<Proceso> ObtenerListadoProcesos()
@@ -69,10 +65,10 @@ namespace Simulador.BLL
 			_tiempoEsperaTotal = procesos.Sum(p => p.TiempoDeEspera);
 		
 			//TurnAround Promedio
-			_turnAroundPromedio = (int) procesos.Average(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
+			_turnAroundPromedio = (int) procesos.Average(p => p.PCB.TimestampDeFinalizacion - p.PCB.Timestamp);
 
 			//TurnAround Máximo
-			_turnAroundMaximo = (int) procesos.Max(p => (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp);
+			_turnAroundMaximo = procesos.Max(p => p.PCB.TimestampDeFinalizacion - p.PCB.Timestamp);
 
 			//Tiempo de respuesta total, de la llegada a la primera ejecución
 			_tiempoRespuestaTotal = procesos.Sum(p => p.RangoDeEjecuciones[0].TimestampInicioEjecucion - p.PCB.Timestamp);
@@ -81,7 +77,7 @@ namespace Simulador.BLL
 
 			indicadores.TiempoEsperaPromedio = (float) _tiempoEsperaTotal / _cantidadProcesos;
 			indicadores.TiempoRespuestaPromedio = (float) _tiempoRespuestaTotal / _cantidadProcesos;
-			indicadores.TiempoTurnAroundPromedio = (float) _turnAroundPromedio;
+			indicadores.TiempoTurnAroundPromedio = _turnAroundPromedio;
 			indicadores.TrabajosFinalizadosCada1000ut = trabajosCada1000ut;			
 
 			ArchivosDeSalida.GuardarIndicadoresDeSistema(indicadores, pathAlArchivo);
@@ -109,9 +105,9 @@ namespace Simulador.BLL
 				// Response runs from arrival to the first execution; time in memory and turnaround
 				// use finish minus arrival. For example, a process that arrived at 40, first ran
 				// at 55 and finished at 130 gets 15, 90 and 90.
-				data.TiempoRespuesta = p.RangoDeEjecuciones[0].TimestampInicioEjecucion - (int) p.PCB.Timestamp;
-				data.TiempoTotalEnMemoria = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;;
-				data.TiempoTurnAround = (int) p.PCB.TimestampDeFinalizacion - (int) p.PCB.Timestamp;
+				data.TiempoRespuesta = p.RangoDeEjecuciones[0].TimestampInicioEjecucion - p.PCB.Timestamp;
+				data.TiempoTotalEnMemoria = p.PCB.TimestampDeFinalizacion - p.PCB.Timestamp;
+				data.TiempoTurnAround = p.PCB.TimestampDeFinalizacion - p.PCB.Timestamp;
 				data.TiempoUsoES = 0;
 				data.TiempoUsoProcesador = 0;
 				

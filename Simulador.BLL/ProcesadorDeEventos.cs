@@ -378,7 +378,7 @@ namespace Simulador.BLL
             {
                 // The processor is already empty at this point, so the switch carries no outgoing
                 // process. With partitions, its fragmentation is logged as 0.
-                eventosGenerados.Add(new Evento(Evento.TiposDeEvento.ComienzoDeContextSwitch, Evento.ObtenerID(Evento.TiposDeEvento.ComienzoDeContextSwitch), Reloj.GetInstancia().PasoActual, (Usuario)null, (Proceso)null, 0, Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
+                eventosGenerados.Add(new Evento(Evento.TiposDeEvento.ComienzoDeContextSwitch, Evento.ObtenerID(Evento.TiposDeEvento.ComienzoDeContextSwitch), Reloj.GetInstancia().PasoActual, null, null, 0, Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
             }
            
             return eventosGenerados;
@@ -423,8 +423,8 @@ namespace Simulador.BLL
                         Evento.TiposDeEvento.ComienzoDeContextSwitch,
                         Evento.ObtenerID(Evento.TiposDeEvento.ComienzoDeContextSwitch),
                         Reloj.GetInstancia().PasoActual,
-                        (Usuario)null,
-                        (Proceso)null,
+                        null,
+                        null,
                         0,
                         Memoria.GetInstancia().TecnicaDeAdministracion == Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas ? 0 : Memoria.GetInstancia().ObtenerFragmentacionExterna()));
             }
@@ -458,7 +458,7 @@ namespace Simulador.BLL
         /// </summary>
         public void GenerarMemoria()
         {
-            switch (Simulador.Model.Configuracion.ConfiguracionGeneral.GetInstancia().TecnicaDeAdministracionDeMemoria)
+            switch (ConfiguracionGeneral.GetInstancia().TecnicaDeAdministracionDeMemoria)
             {
                 case Memoria.TecnicasDeAdministracionDeMemoria.MFTMultiplesColas:
 
@@ -489,8 +489,8 @@ namespace Simulador.BLL
         /// </summary>
         public void AsignarAlgoritmos()
         {
-            PlanificadorCortoPlazo.GetInstancia().SettearAlgoritmoPlanificacion(Simulador.Model.Configuracion.ConfiguracionGeneral.GetInstancia().AlgoritmoDeSchedulingCortoPlazo);
-            PlanificadorLargoPlazo.GetInstancia().AlgoritmoDeSchedulingLargoPlazo = Simulador.Model.Configuracion.ConfiguracionGeneral.GetInstancia().AlgoritmoDeSchedulingLargoPlazo;
+            PlanificadorCortoPlazo.GetInstancia().SettearAlgoritmoPlanificacion(ConfiguracionGeneral.GetInstancia().AlgoritmoDeSchedulingCortoPlazo);
+            PlanificadorLargoPlazo.GetInstancia().AlgoritmoDeSchedulingLargoPlazo = ConfiguracionGeneral.GetInstancia().AlgoritmoDeSchedulingLargoPlazo;
         }
 
         /// <summary>

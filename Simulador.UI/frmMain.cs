@@ -222,9 +222,7 @@ namespace Simulador.UI {
             this.gpGantDeProcesos.ConjuntoDeProcesos.BorrarProcesos();
 
             foreach (Proceso p in procesos) {
-                int idProceso = p.PCB.PID;
-
-                GantProcesos.ProcesoEnGant procesoDeGant = new GantProcesos.ProcesoEnGant(idProceso.ToString());
+                GantProcesos.ProcesoEnGant procesoDeGant = new GantProcesos.ProcesoEnGant(p.PCB.PID.ToString());
 
                 foreach (RangoDeEjecucion r in p.RangoDeEjecuciones) {
                     procesoDeGant.AgregarEjecucion(r.TimestampInicioEjecucion, r.ObtenerDuracion());

@@ -168,8 +168,7 @@ namespace SistemaOperativo
                 Proceso proceso = procesos[0];
                 foreach (Proceso proc in procesos)
                 {
-                    int rafagasProc = proc.PCB.TiempoFaltante;
-                    if (rafagasProc < proceso.PCB.TiempoFaltante)
+                    if (proc.PCB.TiempoFaltante < proceso.PCB.TiempoFaltante)
                         proceso = proc;
                 }
                 if (Procesador.GetInstancia().GetProcesoActual() != null)

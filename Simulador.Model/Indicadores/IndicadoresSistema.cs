@@ -29,7 +29,6 @@ namespace Simulador.Model.Indicadores
             _tiempoRespuestaPromedio = 0f;
             _tiempoTurnAroundPromedio = 0f;
             _trabajosFinalizadosCada1000ut = 0f;
-            _cantidadDeDatosIngresados = 0;
         }
 
         #endregion

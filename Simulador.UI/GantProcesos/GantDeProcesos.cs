@@ -329,7 +329,7 @@ namespace Simulador.UI.GantProcesos {
 						// horizontally by its start relative to the earliest moment.
 						foreach( int micro in proceso.ObtenerInicioEjecuciones() ) {
 							// Dibujar un cuadro para indicar que estuvo en ejecucion en esos 'n' micros
-							int desdeMicroProceso = (int) (micro - microInicial);
+							int desdeMicroProceso = micro - microInicial;
 							int duracionEjec = proceso.ObtenerDuracionEjecucion(micro);
 							g.DrawRectangle(
 								_bordeEjecuciones,
