@@ -181,8 +181,8 @@ namespace SistemaOperativo
         }
 
         /// <summary>
-        /// In MFT this holds a region number, in MVT a start address, as the name says; it is not
-        /// set in the code shown.
+        /// In MFT this holds a region number, in MVT a start address, as the name says; it is set
+        /// when the process gets memory.
         /// </summary>
         private int _numeroRegionODireccionInicio;
 

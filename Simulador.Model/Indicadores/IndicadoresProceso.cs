@@ -26,7 +26,7 @@ namespace Simulador.Model.Indicadores
         int _tiempoUsoProcesadorYES;
         int _tiempoTotalEnMemoria;
         /// <summary>
-        /// Stores the number of a memory region, which is not a memory address.
+        /// Stores the number of a memory region under MFT, or its start address under MVT.
         /// </summary>
         int _numeroRegionDirInicio;
 
