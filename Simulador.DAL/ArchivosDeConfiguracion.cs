@@ -343,10 +343,10 @@ namespace Simulador.DAL
 
             ConfiguracionProcesos cfgP;
             cfgP = ConfiguracionProcesos.GenerarInstancia();
-            ConfiguracionUsuarios cfGU;
+            ConfiguracionUsuarios cfgU;
             // The users file must be loaded before this one. Owners are resolved against the
             // current user configuration by UID.
-            cfGU = ConfiguracionUsuarios.GetInstancia();
+            cfgU = ConfiguracionUsuarios.GetInstancia();
             try
             {
                 String pid, UID, tStamp, prioridad, tCPU, mem;
@@ -376,7 +376,7 @@ namespace Simulador.DAL
                     unProceso.PCB.PID = Convert.ToInt32(pid);
                     // What happens for an unknown UID depends on ObtenerUsuario. Nothing is
                     // checked here.
-                    unProceso.PCB.Usuario = cfGU.ObtenerUsuario(Convert.ToInt32(UID));
+                    unProceso.PCB.Usuario = cfgU.ObtenerUsuario(Convert.ToInt32(UID));
                     unProceso.PCB.Timestamp = Convert.ToInt32(tStamp);
                     unProceso.PCB.Prioridad = Convert.ToInt32(prioridad);
                     // The CPU time from the file is stored as the remaining time, so every process
