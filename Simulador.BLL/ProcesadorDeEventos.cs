@@ -360,13 +360,14 @@ namespace Simulador.BLL
             IList<Proceso> procesosCargados = PlanificadorLargoPlazo.GetInstancia().CargarProcesoDesdeColas();
 
             // Each process that fits into the freed memory gets its region or start address before
-            // the Loader places it.
+            // the Loader places it, and starts its wait in the ready queue now.
             foreach (Proceso proc in procesosCargados)
             {
                 proc.PCB.NumeroRegionODireccionInicio = Memoria.GetInstancia().ObtenerNumeroDeRegionODireccion(proc);
                         
                 Loader.GetInstancia().SettearProcesoElegido(proc);
                 Loader.GetInstancia().CargarProceso();
+                proc.PCB.TimestampComienzoEsperaEnListos = Reloj.GetInstancia().PasoActual;
 
             }
 

@@ -98,6 +98,9 @@ namespace Simulador.Tests
             {
                 string[] columnas = linea.Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(respuesta(Simulacion.Proceso(int.Parse(columnas[0]))).ToString(), columnas[4]);
+                // The ready wait counts from loading, also for one that waited for memory (process
+                // 6 of the samples), so it is never above the total wait.
+                Assert.True(int.Parse(columnas[2]) <= int.Parse(columnas[3]), linea);
                 // CPU, I/O (none), CPU plus I/O.
                 Assert.Equal(columnas[5], columnas[7]);
                 Assert.NotEqual("0", columnas[7]);
